@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// script to set volume.
+/// </summary>
+public class setvol : MonoBehaviour
+{
+    
+}
