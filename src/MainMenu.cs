@@ -8,9 +8,7 @@ public class MainMenu : MonoBehaviour
 {
 
     //quits the game
-    void quitgame(){
-        // This method is private, so it can only be reached through Unity messaging, not a button
-        // bound in the inspector.
+    public void quitgame(){
         Application.Quit();
     }
 }
