@@ -115,6 +115,8 @@ public static class Host
             case "keys":
                 Input.held.Clear();
                 Input.held.UnionWith(words.Skip(1));
+                Input.down.Clear();
+                Input.down.UnionWith(Input.held);
                 break;
             case "step" when int.TryParse(arg, out int steps) && steps > 0:
                 for (int k = 0; k < steps; k++)
@@ -200,7 +202,8 @@ public static class Host
     }
 
     /// <summary>
-    /// One physics step: FixedUpdate, the bodies move, waits that are over resume, then Update.
+    /// One physics step: FixedUpdate, the bodies move, waits that are over resume, then Update; the
+    /// keys pressed before it count as pressed for this step alone.
     /// </summary>
     private static void Step()
     {
@@ -211,6 +214,7 @@ public static class Host
         Time.time += Time.deltaTime;
         MonoBehaviour.ResumeCoroutines();
         Send("Update");
+        Input.down.Clear();
     }
 
     private static void LoadRequested()

@@ -85,9 +85,8 @@ public class script : MonoBehaviour
         }
 
         //toggles terrain
-        if(Input.GetKey("enter")){
-            // The index wraps back to 0 after the last material; holding the key cycles once per
-            // step.
+        if(Input.GetKeyDown("enter")){
+            // The index wraps back to 0 after the last material.
             if(i<material.Length-1){
                 i++;
                 skyBoxMaterial=material[i];
@@ -102,7 +101,7 @@ public class script : MonoBehaviour
         }
 
         //toggles track
-        if(Input.GetKey("c")){
+        if(Input.GetKeyDown("c")){
             // The current track is stopped before switching so that only one plays at a time.
             back.Stop();
             if(j<tracks.Length-1){

@@ -19,6 +19,7 @@ public class JobTests
         Application.persistentDataPath = Directory.CreateTempSubdirectory().FullName;
         Application.quitting = false;
         Input.held.Clear();
+        Input.down.Clear();
         Score.i = 0;
         Health.health = 100;
         script.count = 0;
@@ -104,24 +105,24 @@ public class JobTests
     }
 
     [Fact]
-    public void EnterSwitchesToTheNextSkyboxAndWrapsAfterTheLast()
+    public void EnterSwitchesToTheNextSkyboxOncePerPressAndWrapsAfterTheLast()
     {
-        Do("click letsplay", "keys enter", "step 1");
+        Do("click letsplay", "keys enter", "step 5");
         Assert.Same(Player.material[1], RenderSettings.skybox);
-        Do("step 5");
-        Assert.Same(Player.material[6], RenderSettings.skybox);
-        Do("step 1");
+        for (int n = 2; n <= 7; n++)
+            Do("keys enter", "step 1");
         Assert.Same(Player.material[0], RenderSettings.skybox);
     }
 
     [Fact]
-    public void CSwitchesToTheNextTrackAndWrapsAfterTheLast()
+    public void CSwitchesToTheNextTrackOncePerPressAndWrapsAfterTheLast()
     {
         Do("click letsplay");
         AudioSource[] tracks = Player.tracks;
-        Do("keys c", "step 1");
+        Do("keys c", "step 5");
         Assert.Equal(new[] { false, true, false, false, false }, tracks.Select(t => t.isPlaying));
-        Do("step 4");
+        for (int n = 2; n <= 5; n++)
+            Do("keys c", "step 1");
         Assert.Equal(new[] { true, false, false, false, false }, tracks.Select(t => t.isPlaying));
     }
 

@@ -7,13 +7,16 @@ using System.Text.Json;
 namespace UnityEngine
 {
     /// <summary>
-    /// The keys that the host holds down.
+    /// The keys that the host holds down, and those it pressed since the last step.
     /// </summary>
     public static class Input
     {
         public static readonly HashSet<string> held = new HashSet<string>();
+        public static readonly HashSet<string> down = new HashSet<string>();
 
         public static bool GetKey(string name) => held.Contains(name);
+
+        public static bool GetKeyDown(string name) => down.Contains(name);
     }
 
     /// <summary>
