@@ -28,7 +28,7 @@ public class Loadslots : MonoBehaviour
             PlayerPrefs.SetInt("HighScore", data.score);
         // Restores the static game state before the scene loads, so the playground starts from
         // these values rather than the defaults.
-        Score.i = data.score;
+        Score.score = data.score;
         Health.health = data.health;
         script.count = data.no_of_collisions;
         Timer.timeleft = data.timeleft;
@@ -46,7 +46,7 @@ public class Loadslots : MonoBehaviour
             return;
         if (data.score > PlayerPrefs.GetInt("HighScore", 0))
             PlayerPrefs.SetInt("HighScore", data.score);
-        Score.i = data.score;
+        Score.score = data.score;
         Health.health = data.health;
         script.count = data.no_of_collisions;
         Timer.timeleft = data.timeleft;
@@ -63,7 +63,7 @@ public class Loadslots : MonoBehaviour
             return;
         if (data.score > PlayerPrefs.GetInt("HighScore", 0))
             PlayerPrefs.SetInt("HighScore", data.score);
-        Score.i = data.score;
+        Score.score = data.score;
         Health.health = data.health;
         script.count = data.no_of_collisions;
         Timer.timeleft = data.timeleft;
@@ -80,7 +80,7 @@ public class Loadslots : MonoBehaviour
             return;
         if (data.score > PlayerPrefs.GetInt("HighScore", 0))
             PlayerPrefs.SetInt("HighScore", data.score);
-        Score.i = data.score;
+        Score.score = data.score;
         Health.health = data.health;
         script.count = data.no_of_collisions;
         Timer.timeleft = data.timeleft;

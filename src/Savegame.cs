@@ -15,7 +15,7 @@ public class Savegame : MonoBehaviour
         string path=Application.persistentDataPath+"/saves1";
         // Takes a snapshot of the static state; the stored highscore field is left at 0.
         playerdata data=new playerdata();
-        data.score=Score.i;
+        data.score=Score.score;
         data.health=Health.health;
         data.timeleft=Timer.timeleft;
         data.no_of_collisions=script.count;
@@ -29,7 +29,7 @@ public class Savegame : MonoBehaviour
     public static void saveslot2(){
         string path=Application.persistentDataPath+"/saves2";
         playerdata data=new playerdata();
-        data.score=Score.i;
+        data.score=Score.score;
         data.health=Health.health;
         data.timeleft=Timer.timeleft;
         data.no_of_collisions=script.count;
@@ -42,7 +42,7 @@ public class Savegame : MonoBehaviour
     public static void saveslot3(){
         string path=Application.persistentDataPath+"/saves3";
         playerdata data=new playerdata();
-        data.score=Score.i;
+        data.score=Score.score;
         data.health=Health.health;
         data.timeleft=Timer.timeleft;
         data.no_of_collisions=script.count;
@@ -55,7 +55,7 @@ public class Savegame : MonoBehaviour
     public static void saveslot4(){
         string path=Application.persistentDataPath+"/saves4";
         playerdata data=new playerdata();
-        data.score=Score.i;
+        data.score=Score.score;
         data.health=Health.health;
         data.timeleft=Timer.timeleft;
         data.no_of_collisions=script.count;

@@ -11,7 +11,7 @@ public class Score : MonoBehaviour
     /// <summary>
     /// Static so the value survives scene loads and can be set by the load, save and setup code.
     /// </summary>
-    public static int i=0; //variable to store score
+    public static int score=0; //variable to store score
     public Text collcount; //number of collision text object
 
     //updates the score and number of collisions text every frame
@@ -19,7 +19,7 @@ public class Score : MonoBehaviour
     {
         // Both texts are refreshed every frame, so any change to the statics shows up within one
         // frame.
-        txt.text=i.ToString();
+        txt.text=score.ToString();
         collcount.text=(script.count).ToString(); 
     }    
 

@@ -140,14 +140,14 @@ public class script : MonoBehaviour
             ad.playred();
             Health.health--;
             // The score can go below zero.
-            Score.i=Score.i-100;
+            Score.score=Score.score-100;
             
             count=count+1;
         }
 
         if( info.collider.tag == "Cube"){
             ad2.playgreen();
-            Score.i=Score.i+100;
+            Score.score=Score.score+100;
             count=count+1;
         }
 

@@ -23,7 +23,7 @@ public class setplaytime : MonoBehaviour
 
     //sets the score and health to default and loads the scene
     public void letsplay(){
-        Score.i=0;
+        Score.score=0;
         // The health start of 100 is set here and not in Health.
         Health.health=100;
         script.count=0;

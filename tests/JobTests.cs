@@ -20,7 +20,7 @@ public class JobTests
         Application.quitting = false;
         Input.held.Clear();
         Input.down.Clear();
-        Score.i = 0;
+        Score.score = 0;
         Health.health = 100;
         script.count = 0;
         Timer.timeleft = 100;
@@ -41,11 +41,11 @@ public class JobTests
     [Fact]
     public void LetsPlayStartsANewGame()
     {
-        Score.i = 300;
+        Score.score = 300;
         Health.health = 2;
         script.count = 5;
         Assert.Equal(1, Do("click letsplay"));
-        Assert.Equal((0, 100, 0), (Score.i, Health.health, script.count));
+        Assert.Equal((0, 100, 0), (Score.score, Health.health, script.count));
     }
 
     [Fact]
@@ -137,10 +137,10 @@ public class JobTests
     public void CubesScoreAndSpheresCostScoreAndHealth()
     {
         Do("click letsplay", "hit Cube");
-        Assert.Equal((100, 100, 1), (Score.i, Health.health, script.count));
+        Assert.Equal((100, 100, 1), (Score.score, Health.health, script.count));
         Assert.True(Player.ad2.green.isPlaying);
         Do("hit Sphere");
-        Assert.Equal((0, 99, 2), (Score.i, Health.health, script.count));
+        Assert.Equal((0, 99, 2), (Score.score, Health.health, script.count));
         Assert.True(Player.ad.red.isPlaying);
         Assert.DoesNotContain(GameObject.scene, g => g.name == "Cube" || g.name == "Sphere");
     }
@@ -149,7 +149,7 @@ public class JobTests
     public void TerrainIsNeitherDestroyedNorScored()
     {
         Do("click letsplay", "hit Terrain");
-        Assert.Equal((0, 100, 0), (Score.i, Health.health, script.count));
+        Assert.Equal((0, 100, 0), (Score.score, Health.health, script.count));
         Assert.NotNull(Host.Find<Transform>("Terrain"));
     }
 
@@ -188,14 +188,14 @@ public class JobTests
         Timer.timeleft = 42;
         for (int n = 1; n <= 4; n++)
         {
-            Score.i = n * 100;
+            Score.score = n * 100;
             Do("click save" + n);
         }
         playerdata saved = Savegame.loadslot2();
         Assert.Equal((200, 80, 7, 42), (saved.score, saved.health, saved.no_of_collisions, saved.timeleft));
         Assert.Equal(new[] { 100, 300, 400 }, new[] { Savegame.loadslot1().score, Savegame.loadslot3().score, Savegame.loadslot4().score });
         Assert.Equal(400, PlayerPrefs.GetInt("HighScore", 0));
-        Score.i = 50;
+        Score.score = 50;
         Do("click save1");
         Assert.Equal(400, PlayerPrefs.GetInt("HighScore", 0));
     }
@@ -206,15 +206,15 @@ public class JobTests
         Host.Load(4);
         for (int n = 1; n <= 4; n++)
         {
-            Score.i = Health.health = script.count = Timer.timeleft = n;
+            Score.score = Health.health = script.count = Timer.timeleft = n;
             Do("click save" + n);
         }
         for (int n = 1; n <= 4; n++)
         {
-            Score.i = Health.health = script.count = Timer.timeleft = 0;
+            Score.score = Health.health = script.count = Timer.timeleft = 0;
             Host.Load(0);
             Assert.Equal(1, Do("click load" + n));
-            Assert.Equal((n, n, n, n), (Score.i, Health.health, script.count, Timer.timeleft));
+            Assert.Equal((n, n, n, n), (Score.score, Health.health, script.count, Timer.timeleft));
         }
         Assert.Equal("4", Shown("counter"));
     }
@@ -224,9 +224,9 @@ public class JobTests
     {
         StringWriter errors = new StringWriter();
         Console.SetError(errors);
-        Score.i = 300;
+        Score.score = 300;
         Assert.Equal(0, Do("click load3"));
-        Assert.Equal((300, 100), (Score.i, Health.health));
+        Assert.Equal((300, 100), (Score.score, Health.health));
         Assert.Contains("saves3", errors.ToString());
     }
 
