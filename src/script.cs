@@ -22,18 +22,18 @@ public class script : MonoBehaviour
     private Material skyBoxMaterial;
     private float speed = 0;
     public Material[] material = new Material[7];
-    private int i = 0; //index for terrain change
+    private int materialIndex = 0; //index for terrain change
     public AudioSource[] tracks=new AudioSource[5];
-    private int j=0; //index for track change
+    private int trackIndex=0; //index for track change
 
     //plays the default terrain and default track at game start
     void Start(){
-        // The same index i picks both the skybox and the first track, so tracks needs at least one
-        // entry at index 0.
-        skyBoxMaterial=material[i];
+        // The same materialIndex picks both the skybox and the first track, so tracks needs at least
+        // one entry at index 0.
+        skyBoxMaterial=material[materialIndex];
         RenderSettings.skybox=skyBoxMaterial;
         back=GetComponent<AudioSource>();
-        back=tracks[i];
+        back=tracks[materialIndex];
         back.Play();
     }
     void FixedUpdate()
@@ -87,13 +87,13 @@ public class script : MonoBehaviour
         //toggles terrain
         if(Input.GetKeyDown("enter")){
             // The index wraps back to 0 after the last material.
-            if(i<material.Length-1){
-                i++;
-                skyBoxMaterial=material[i];
+            if(materialIndex<material.Length-1){
+                materialIndex++;
+                skyBoxMaterial=material[materialIndex];
             }
             else{
-                i=0;
-                skyBoxMaterial=material[i];
+                materialIndex=0;
+                skyBoxMaterial=material[materialIndex];
             }
 
             RenderSettings.skybox=skyBoxMaterial;
@@ -104,13 +104,13 @@ public class script : MonoBehaviour
         if(Input.GetKeyDown("c")){
             // The current track is stopped before switching so that only one plays at a time.
             back.Stop();
-            if(j<tracks.Length-1){
-                j++;
-                back=tracks[j];
+            if(trackIndex<tracks.Length-1){
+                trackIndex++;
+                back=tracks[trackIndex];
             }
             else{
-                j=0;
-                back=tracks[j];
+                trackIndex=0;
+                back=tracks[trackIndex];
             }
 
             back.Play();
