@@ -101,8 +101,7 @@ public class Loadslots : MonoBehaviour
     public void reset()
     {
         // Shows zero at once; after the key is deleted, GetInt falls back to 0 anyway.
-        int total = 0;
-        highscore.text = total.ToString();
+        highscore.text = "0";
         PlayerPrefs.DeleteKey("HighScore");
     }
 }

@@ -69,8 +69,7 @@ public class Savegame : MonoBehaviour
         string path=Application.persistentDataPath+"/saves1";
         if(File.Exists(path)){
             // JsonUtility fills only the fields it finds, so a file missing a field loads it as 0.
-            playerdata data=JsonUtility.FromJson<playerdata>(File.ReadAllText(path));
-            return data;
+            return JsonUtility.FromJson<playerdata>(File.ReadAllText(path));
         }
         else
         {
@@ -87,8 +86,7 @@ public class Savegame : MonoBehaviour
     public static playerdata loadslot2(){
         string path=Application.persistentDataPath+"/saves2";
         if(File.Exists(path)){
-            playerdata data=JsonUtility.FromJson<playerdata>(File.ReadAllText(path));
-            return data;
+            return JsonUtility.FromJson<playerdata>(File.ReadAllText(path));
         }
         else
         {
@@ -103,8 +101,7 @@ public class Savegame : MonoBehaviour
     public static playerdata loadslot3(){
         string path=Application.persistentDataPath+"/saves3";
         if(File.Exists(path)){
-            playerdata data=JsonUtility.FromJson<playerdata>(File.ReadAllText(path));
-            return data;
+            return JsonUtility.FromJson<playerdata>(File.ReadAllText(path));
         }
         else
         {
@@ -119,8 +116,7 @@ public class Savegame : MonoBehaviour
     public static playerdata loadslot4(){
         string path=Application.persistentDataPath+"/saves4";
         if(File.Exists(path)){
-            playerdata data=JsonUtility.FromJson<playerdata>(File.ReadAllText(path));
-            return data;
+            return JsonUtility.FromJson<playerdata>(File.ReadAllText(path));
         }
         else
         {
